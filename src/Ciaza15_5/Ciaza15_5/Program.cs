@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Lormebex.Ciaza.Ciaza15
 {
-	// Stand-in for the Lormebex host: shows the pages as tabs over a new exam.
+	// Stand-in for the Lormebex host: the pages as tabs over a new exam.
 	public class Program
 	{
 		[STAThread]
