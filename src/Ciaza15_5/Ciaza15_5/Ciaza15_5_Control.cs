@@ -175,7 +175,9 @@ namespace Lormebex.Ciaza.Ciaza15
 			string tekst =Page3.DlugoscSzyjki.Text;
 			if (!tekst.Equals(""))
 			{
-				double val = double.Parse(tekst,CultureInfo.InvariantCulture);
+				double val;
+				if (!double.TryParse(tekst, NumberStyles.Float, CultureInfo.InvariantCulture, out val))
+					return;
 				double ryzyko = Page6.WykresRisk.getVal(val);
 				Page6.WykresRisk.ClearPoints();
 				Page6.WykresRisk.InsertPoint(new PointF((float)val, (float) ryzyko), "Ryzyko",0);
