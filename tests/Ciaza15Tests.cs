@@ -41,7 +41,6 @@ public class Ciaza15Tests
 	[Fact]
 	public void RyzykoZDlugosciSzyjki()
 	{
-		c.Page3.DlugoscSzyjki.Text = "1x";
 		c.Page3.DlugoscSzyjki.Text = "10";
 		Assert.Equal(Math.Sqrt(78 * 4), c.Page6.WykresRisk.getVal(10), 1e-6);
 	}
