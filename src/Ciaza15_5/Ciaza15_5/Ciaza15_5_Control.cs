@@ -160,7 +160,7 @@ namespace Lormebex.Ciaza.Ciaza15
 
 		private void Page1_CiazaNumerChanged(Page1 page1)
 		{
-			if (this!=null && page1.nrCiazy2DataMiesiaczki!=null)
+			if (page1.nrCiazy2DataMiesiaczki!=null)
 			{
 				int nrCiazowy = Convert.ToInt32(page1.CiazaNumer.Value);
 
