@@ -205,9 +205,7 @@ namespace Lormebex.Ciaza.Ciaza15
 			p2 = Lormebex.Printing.FunHelp.sumaWeek(Page2.CRLPanel);
 			p1.Offset(p2.X,p2.Y);
 			
-			int wek = p1.X;
-
-			if (Page1.NaegelTermin.Text.Equals("") || wek==0)
+			if (Page1.NaegelTermin.Text.Equals("") || p1.X==0)
 			{
 				Page2.TerminCRL.Text="";
 				return;
@@ -223,7 +221,7 @@ namespace Lormebex.Ciaza.Ciaza15
 			
 			int dni = wd_ciaza.X*7+wd_ciaza.Y;
 
-			dni = wek/p1.Y - dni;
+			dni = p1.X/p1.Y - dni;
 
 			DateTime termin = Convert.ToDateTime(Page1.NaegelTermin.Text);
 			
